@@ -1,0 +1,11 @@
+namespace Eltalin.XML
+{
+	/// <summary>
+	/// SerializedFormatType specifies available Save Format Styles
+	/// </summary>
+	public enum SerializedFormatType
+	{
+		Binary,
+		Document
+	}
+}
