@@ -1398,7 +1398,7 @@ namespace hohoBlog
 		}
 		private void menuItem2_Click(object sender, System.EventArgs e)
 		{
-			Application.Exit ();
+			Close ();
 		}
 
 		private void Form1_Load(object sender, System.EventArgs e)
