@@ -107,7 +107,7 @@ namespace hohoBlog
 			DateTime currentTime = DateTime.Now;
 			string postData = "action=blogpost&datetime={2}-{3}-{4}+{5}%3A{6}%3A{7}&postto=all&subject={0}&blog={1}";
 
-			string s = String.Format(postData, aSubject, anEvent,
+			string s = String.Format(postData, WebUtility.UrlEncode(aSubject), WebUtility.UrlEncode(anEvent),
 				currentTime.Year, currentTime.Month, currentTime.Day,
 				currentTime.Hour, currentTime.Minute, currentTime.Second);
 

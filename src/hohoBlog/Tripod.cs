@@ -120,7 +120,7 @@ namespace hohoBlog
 			DateTime currentTime = DateTime.Now;
 			string postData = "title={0}&emoticon_id=0&topic_select=0%3BNone&topic_combo=select&now_playing=&entry={1}&vgroup_radio=0&vgroup_id=-2&post_mday={4}&post_month={3}&post_year={2}&sel_yrmody={5}&a=add&blog_id={6}&gohome=&remote=0&b_submit=Post";
 
-			string s = String.Format(postData, aSubject, aBody,
+			string s = String.Format(postData, WebUtility.UrlEncode(aSubject), WebUtility.UrlEncode(aBody),
 				currentTime.Year, currentTime.Month, currentTime.Day,
 				currentTime.ToString("yyyyMMdd"), blogId);
 

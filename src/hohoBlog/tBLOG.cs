@@ -110,7 +110,7 @@ namespace hohoBlog
 		public bool AddBlog(string aSubject, string aBody)
 		{
 			String url = string.Format("http://www.tblog.com/post.php?message={1}&cat=Misc.+Weblog%27s&blog_subject={0}&postit=Publish+this+post&postit=", 
-				aSubject, aBody);
+				WebUtility.UrlEncode(aSubject), WebUtility.UrlEncode(aBody));
 			HttpWebRequest webRequest = (HttpWebRequest) HttpWebRequest.Create(url);
 
 			// Set properties
