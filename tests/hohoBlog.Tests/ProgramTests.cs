@@ -82,13 +82,15 @@ namespace hohoBlog.Tests
 			using (Ui ui = new Ui())
 			{
 				Form shown = null;
+				System.Drawing.Image picture = null;
 				Ui.Answer(() => ui.Get<MenuItem>("menuItem4").PerformClick(), delegate(Form about)
 				{
 					shown = about;
-					Assert.Equal(64, Ui.Get<PictureBox>(about, "pictureBox1").Image.Width);
+					picture = Ui.Get<PictureBox>(about, "pictureBox1").Image;
 					Ui.Get<Button>(about, "button1").PerformClick();
 				});
 				Assert.IsType<About>(shown);
+				Assert.Equal(64, picture.Width);
 				Assert.False(shown.Visible);
 			}
 		}
