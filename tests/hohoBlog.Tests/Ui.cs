@@ -19,7 +19,7 @@ namespace hohoBlog.Tests
 
 		public Ui()
 		{
-			Folder = Path.Combine(Path.GetTempPath(), "hohoBlogTest" + Guid.NewGuid().ToString("N"));
+			Folder = Path.Combine(Path.GetTempPath(), "ProgramTest" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Folder);
 			Environment.CurrentDirectory = Folder;
 			Form = Start();
