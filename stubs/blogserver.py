@@ -5,7 +5,8 @@ Blog-City, Bravenet, Tripod) and for its feedback address, whose hosts no longer
 It is reached as an HTTP proxy: start it with a port, `python3 stubs/blogserver.py 8080`,
 and run the program with `http_proxy=http://127.0.0.1:8080`. Accounts come from
 accounts.json beside this file. A login succeeds only with listed credentials and sets a
-session cookie; a post is taken only with that session and is kept in memory. Each
+session cookie; a post is taken only with that session and is kept in memory. A second
+argument gives the sessions' lifetime in seconds (none: they never expire). Each
 account's blog page, at its "blog" URL, lists the posts published to it, newest first.
 Feedback is printed to standard output."""
 import base64
@@ -14,6 +15,7 @@ import json
 import os
 import secrets
 import sys
+import time
 from http.cookies import SimpleCookie
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from threading import Lock
@@ -22,8 +24,9 @@ from urllib.parse import parse_qs, urlsplit
 ACCOUNTS = json.load(open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "accounts.json")))
 MINDSAY_HOME = '<h2 class="heading">Recent updates - what your friends are saying</h2>'
 DEFAULT_PUB = "1"
+LIFETIME = float(sys.argv[2]) if len(sys.argv) > 2 else None
 
-sessions = {}   # cookie value -> {"service", "account", "fp"}
+sessions = {}   # cookie value -> {"service", "account", "fp", "at"}
 posts = {}      # blog URL -> [(subject, body)], newest last
 lock = Lock()
 
@@ -92,14 +95,15 @@ class Handler(BaseHTTPRequestHandler):
         cookie = SimpleCookie(self.headers.get("Cookie", ""))
         for morsel in cookie.values():
             found = sessions.get(morsel.value)
-            if found and found["service"] == service:
+            if found and found["service"] == service and \
+                    (LIFETIME is None or time.time() - found["at"] < LIFETIME):
                 return found
         return None
 
     def log_in(self, service, account, domain=None):
         sid = secrets.token_hex(16)
         with lock:
-            sessions[sid] = {"service": service, "account": account, "fp": None}
+            sessions[sid] = {"service": service, "account": account, "fp": None, "at": time.time()}
         self.new_cookie = "SID=%s; Path=/" % sid + ("; Domain=%s" % domain if domain else "")
         return sessions[sid]
 
@@ -194,7 +198,7 @@ class Handler(BaseHTTPRequestHandler):
         if session is None or session["account"]["blogname"] + ".blog-city.com" != self.host:
             return self.answer(page("Login failed"))
         self.publish(session, self.params.get("BUG_TITLE", ""), self.params.get("box2", ""))
-        self.answer(page("Saved"))
+        self.answer(page('<script>document.location.href="/blogtoolkit/";</script>'))
 
     # Bravenet
     def bravenet_index(self):
@@ -203,7 +207,7 @@ class Handler(BaseHTTPRequestHandler):
             if account is not None:
                 self.log_in("Bravenet", account, ".bravenet.com")
                 return self.answer(bravenet_page("<h1>Bravenet Members Area</h1>", account["pub"]))
-            return self.answer(bravenet_page("Login failed", DEFAULT_PUB))
+            return self.answer(page("Login failed"))
         self.answer(bravenet_page("Bravenet", DEFAULT_PUB))
 
     def bravenet_post(self):
@@ -218,7 +222,7 @@ class Handler(BaseHTTPRequestHandler):
             return self.answer(page("This form has expired"))
         session["fp"] = None
         self.publish(session, self.params.get("title", ""), self.params.get("content", ""))
-        self.answer(page("Entry posted"))
+        self.answer(bravenet_page("<h1>Bravenet Members Area</h1>Entry posted", session["account"]["pub"]))
 
     # Tripod
     def tripod_login(self):
@@ -233,7 +237,7 @@ class Handler(BaseHTTPRequestHandler):
         if session is None or self.params.get("blog_id") != session["account"]["blog_id"]:
             return self.answer(page("Not allowed"), 403)
         self.publish(session, self.params.get("title", ""), self.params.get("entry", ""))
-        self.answer(page("Posted"))
+        self.answer(page("<b>Blog Builder</b> Posted"))
 
     # the program's own feedback address
     def feedback(self):

@@ -127,7 +127,8 @@ namespace hohoBlog
 			foreach (Cookie c in resp1.Cookies)
 			{
 			}
-			return true;
+			string search = "<script>document.location.href=\"/blogtoolkit/\";</script>";
+			return content.IndexOf(search) >= 0;
 		}
 
 	}

@@ -100,9 +100,12 @@ namespace hohoBlog
 
 			string serverSearch = ".bravenet.com/global/terms.php";
 			int hdrend = content.IndexOf(serverSearch);
-			int hdrstart = hdrend-10;
-			int hdroffset = content.IndexOf("pub", hdrstart);
-			m_server = content.Substring(hdroffset + "pub".Length, hdrend-hdroffset-"pub".Length);
+			if (hdrend >= 0)
+			{
+				int hdrstart = hdrend-10;
+				int hdroffset = content.IndexOf("pub", hdrstart);
+				m_server = content.Substring(hdroffset + "pub".Length, hdrend-hdroffset-"pub".Length);
+			}
 
 			foreach (Cookie c in resp1.Cookies)
 			{
@@ -207,11 +210,13 @@ namespace hohoBlog
 			foreach (Cookie c in resp1.Cookies)
 			{
 			}
-			return true;
+			return content.IndexOf("Bravenet Members Area") >= 0;
 		}
 
 		private string findString(string source, string preamble, string ending)
 		{
+			if (source.IndexOf(preamble) < 0)
+				return "";
 			int startIndex = source.IndexOf(preamble) + preamble.Length;
 			int count = source.IndexOf(ending, startIndex+1);
 			string s = source.Substring(startIndex, count-startIndex);

@@ -28,6 +28,7 @@ namespace hohoBlog
 
 			HttpWebResponse resp1;
 			resp1 = (HttpWebResponse) submit1.GetResponse();
+			resp1.Close();
 		}
 	}
 }

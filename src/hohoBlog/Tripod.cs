@@ -154,7 +154,7 @@ namespace hohoBlog
 			{
 			}
 
-			return true;
+			return result.IndexOf("<b>Blog Builder</b>") >= 0;
 	
 		}
 

@@ -125,7 +125,7 @@ namespace hohoBlog
 			foreach (Cookie c in resp1.Cookies)
 			{
 			}
-			return true;
+			return content.IndexOf("Invalid username") < 0;
 		}
 
 	}

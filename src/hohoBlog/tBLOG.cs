@@ -37,7 +37,7 @@ namespace hohoBlog
 			
 			HttpWebRequest webRequest = (HttpWebRequest) HttpWebRequest.Create(url);
 
-			webRequest.ContentType = "application/x-www-form-urlencoded\\r\\n";
+			webRequest.ContentType = "application/x-www-form-urlencoded";
 			webRequest.CookieContainer = cookieContainer;
 
 			HttpWebResponse response = (HttpWebResponse) webRequest.GetResponse();
@@ -138,7 +138,7 @@ namespace hohoBlog
 			foreach (Cookie cookie in response.Cookies)
 			{
 			}
-			return true;
+			return result.IndexOf("Sorry, this feature is only avaliable for tBLOG members") < 0;
 	
 		}
 
