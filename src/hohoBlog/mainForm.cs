@@ -1783,7 +1783,7 @@ mshtml.IHTMLElement CurrentElement;
 							for (int RowCount = 0; RowCount <= 4; RowCount++) 
 							{
 								mshtml.IHTMLTableRow row = (mshtml.IHTMLTableRow) NewTable.insertRow (-1);
-								for (int CellCount = 0; CellCount <= 3; CellCount++) 
+								for (int CellCount = 0; CellCount < 3; CellCount++) 
 								{
 									mshtml.IHTMLElement Cell = (mshtml.IHTMLElement) row.insertCell (-1);
 									Cell.innerHTML = CellCount.ToString ();

@@ -21,11 +21,11 @@ namespace hohoBlog.Tests
 				ui.Click("butHeading");
 				ui.Click("butTable");
 				Assert.Equal("<h1>hello <I><B>world</B></I></h1>\r\nsecond\r\n<TABLE border=2 cols=3><TBODY>"
-					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD><TD>3</TD></TR>"
-					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD><TD>3</TD></TR>"
-					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD><TD>3</TD></TR>"
-					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD><TD>3</TD></TR>"
-					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD><TD>3</TD></TR></TBODY></TABLE>", editor.Text);
+					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD></TR>"
+					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD></TR>"
+					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD></TR>"
+					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD></TR>"
+					+ "<TR><TD>0</TD><TD>1</TD><TD>2</TD></TR></TBODY></TABLE>", editor.Text);
 			}
 		}
 
