@@ -1412,95 +1412,177 @@ namespace hohoBlog
 			SaveDataStore();
 		}
 
+		private delegate void StatusHandler (string text);
+		private delegate string TextOfHandler (Control control);
+		private delegate void SetTextHandler (Control control, string text);
+
+		// The publish and feedback threads reach the window's controls through these, on the window's thread while it is open
+		private void Status (string text)
+		{
+			if (InvokeRequired && IsHandleCreated)
+				Invoke (new StatusHandler (Status), new object[] { text });
+			else
+				message.Items.Add (text);
+		}
+
+		private string TextOf (Control control)
+		{
+			if (InvokeRequired && IsHandleCreated)
+				return (string) Invoke (new TextOfHandler (TextOf), new object[] { control });
+			return control.Text;
+		}
+
+		private void SetText (Control control, string text)
+		{
+			if (InvokeRequired && IsHandleCreated)
+				Invoke (new SetTextHandler (SetText), new object[] { control, text });
+			else
+				control.Text = text;
+		}
+
 
 
 		private void BlogMindSay ()
 		{
 			MindSay blog = new MindSay();
-			message.Items.Add (String.Format ("{0}: Logging in...", blog.name));
-			if ( blog.Login (txtMindSayUsername.Text, txtMindSayPassword.Text) ) 
+			Status (String.Format ("{0}: Logging in...", blog.name));
+			try
 			{
-				blog.AddBlog (txtSubject.Text, body);
-				message.Items.Add (String.Format ("{0}: Blog published successfully", blog.name));
-			} 
-			else 
+				if ( blog.Login (TextOf (txtMindSayUsername), TextOf (txtMindSayPassword)) ) 
+				{
+					if (blog.AddBlog (TextOf (txtSubject), body))
+						Status (String.Format ("{0}: Blog published successfully", blog.name));
+					else
+						Status (String.Format ("{0}: Blog was not published", blog.name));
+				} 
+				else 
+				{
+					Status (String.Format ("{0}: Incorrect login information", blog.name));
+				}
+			}
+			catch (Exception e)
 			{
-				message.Items.Add (String.Format ("{0}: Incorrect login information", blog.name));
+				Status (String.Format ("{0}: {1}", blog.name, e.Message));
 			}
 		}
 
 		private void BlogtBLOG ()
 		{
 			tBLOG blog = new tBLOG ();
-			message.Items.Add (String.Format ("{0}: Logging in...", blog.name));
-			if ( blog.Login (txttBLOGusername.Text, txttBLOGpassword.Text) ) 
+			Status (String.Format ("{0}: Logging in...", blog.name));
+			try
 			{
-				blog.AddBlog (txtSubject.Text, body);
-				message.Items.Add (String.Format ("{0}: Blog published successfully", blog.name));
-			} 
-			else 
+				if ( blog.Login (TextOf (txttBLOGusername), TextOf (txttBLOGpassword)) ) 
+				{
+					if (blog.AddBlog (TextOf (txtSubject), body))
+						Status (String.Format ("{0}: Blog published successfully", blog.name));
+					else
+						Status (String.Format ("{0}: Blog was not published", blog.name));
+				} 
+				else 
+				{
+					Status (String.Format ("{0}: Incorrect login information", blog.name));
+				}
+			}
+			catch (Exception e)
 			{
-				message.Items.Add (String.Format ("{0}: Incorrect login information", blog.name));
+				Status (String.Format ("{0}: {1}", blog.name, e.Message));
 			}
 		}
 
 		private void BlogeBloggy ()
 		{
 			eBloggy blog = new eBloggy ();
-			message.Items.Add (String.Format ("{0}: Logging in...", blog.name));
-			if ( blog.Login (txteBloggyUsername.Text, txteBloggyPassword.Text) ) 
+			Status (String.Format ("{0}: Logging in...", blog.name));
+			try
 			{
-				blog.AddBlog (txtSubject.Text, body);
-				message.Items.Add (String.Format ("{0}: Blog published successfully", blog.name));
-			} 
-			else 
+				if ( blog.Login (TextOf (txteBloggyUsername), TextOf (txteBloggyPassword)) ) 
+				{
+					if (blog.AddBlog (TextOf (txtSubject), body))
+						Status (String.Format ("{0}: Blog published successfully", blog.name));
+					else
+						Status (String.Format ("{0}: Blog was not published", blog.name));
+				} 
+				else 
+				{
+					Status (String.Format ("{0}: Incorrect login information", blog.name));
+				}
+			}
+			catch (Exception e)
 			{
-				message.Items.Add (String.Format ("{0}: Incorrect login information", blog.name));
+				Status (String.Format ("{0}: {1}", blog.name, e.Message));
 			}
 		}
 
 		private void BlogBlogCity ()
 		{
 			BlogCity blog = new BlogCity ();
-			message.Items.Add (String.Format ("{0}: Logging in...", blog.name));
-			if ( blog.Login (txtBlogCityblogname.Text, txtBlogCityusername.Text, txtBlogCitypassword.Text) ) 
+			Status (String.Format ("{0}: Logging in...", blog.name));
+			try
 			{
-				blog.AddBlog (txtSubject.Text, body);
-				message.Items.Add (String.Format ("{0}: Blog published successfully", blog.name));
-			} 
-			else 
+				if ( blog.Login (TextOf (txtBlogCityblogname), TextOf (txtBlogCityusername), TextOf (txtBlogCitypassword)) ) 
+				{
+					if (blog.AddBlog (TextOf (txtSubject), body))
+						Status (String.Format ("{0}: Blog published successfully", blog.name));
+					else
+						Status (String.Format ("{0}: Blog was not published", blog.name));
+				} 
+				else 
+				{
+					Status (String.Format ("{0}: Incorrect login information", blog.name));
+				}
+			}
+			catch (Exception e)
 			{
-				message.Items.Add (String.Format ("{0}: Incorrect login information", blog.name));
+				Status (String.Format ("{0}: {1}", blog.name, e.Message));
 			}
 		}
 
 		private void BlogBravenet ()
 		{
 			Bravenet blog = new Bravenet ();
-			message.Items.Add (String.Format ("{0}: Logging in...", blog.name));
-			if ( blog.Login (txtBravenetUsername.Text, txtBravenetPassword.Text) ) 
+			Status (String.Format ("{0}: Logging in...", blog.name));
+			try
 			{
-				blog.AddBlog (txtSubject.Text, body);
-				message.Items.Add (String.Format ("{0}: Blog published successfully", blog.name));
-			} 
-			else 
+				if ( blog.Login (TextOf (txtBravenetUsername), TextOf (txtBravenetPassword)) ) 
+				{
+					if (blog.AddBlog (TextOf (txtSubject), body))
+						Status (String.Format ("{0}: Blog published successfully", blog.name));
+					else
+						Status (String.Format ("{0}: Blog was not published", blog.name));
+				} 
+				else 
+				{
+					Status (String.Format ("{0}: Incorrect login information", blog.name));
+				}
+			}
+			catch (Exception e)
 			{
-				message.Items.Add (String.Format ("{0}: Incorrect login information", blog.name));
+				Status (String.Format ("{0}: {1}", blog.name, e.Message));
 			}
 		}
 		
 		private void BlogTripod ()
 		{
 			Tripod blog = new Tripod ();
-			message.Items.Add (String.Format ("{0}: Logging in...", blog.name));
-			if ( blog.Login (txtTripodUsername.Text, txtTripodPassword.Text) ) 
+			Status (String.Format ("{0}: Logging in...", blog.name));
+			try
 			{
-				blog.AddBlog (txtSubject.Text, body, txtTripodBlogId.Text);
-				message.Items.Add (String.Format ("{0}: Blog published successfully", blog.name));
-			} 
-			else 
+				if ( blog.Login (TextOf (txtTripodUsername), TextOf (txtTripodPassword)) ) 
+				{
+					if (blog.AddBlog (TextOf (txtSubject), body, TextOf (txtTripodBlogId)))
+						Status (String.Format ("{0}: Blog published successfully", blog.name));
+					else
+						Status (String.Format ("{0}: Blog was not published", blog.name));
+				} 
+				else 
+				{
+					Status (String.Format ("{0}: Incorrect login information", blog.name));
+				}
+			}
+			catch (Exception e)
 			{
-				message.Items.Add (String.Format ("{0}: Incorrect login information", blog.name));
+				Status (String.Format ("{0}: {1}", blog.name, e.Message));
 			}
 		}
 
@@ -1616,6 +1698,8 @@ namespace hohoBlog
 
 		private void button2_Click(object sender, System.EventArgs e)
 		{		
+			txtFeedback.Enabled = false;
+			butFeedback.Enabled = false;
 			ThreadStart threadJob = new ThreadStart (SendFeedback);
 			Thread thread = new Thread (threadJob);
 			thread.Start ();
@@ -1623,11 +1707,16 @@ namespace hohoBlog
 
 		private void SendFeedback ()
 		{
-			txtFeedback.Enabled = false;
-			butFeedback.Enabled = false;
 			FeedbackSender feedback = new FeedbackSender ();
-			feedback.SendFeedback (txtFeedback.Text);
-			txtFeedback.Text = "Feedback sent.  Thank you!\n\nhohoBlog Team";
+			try
+			{
+				feedback.SendFeedback (TextOf (txtFeedback));
+				SetText (txtFeedback, "Feedback sent.  Thank you!\n\nhohoBlog Team");
+			}
+			catch (Exception e)
+			{
+				Status (String.Format ("Feedback: {0}", e.Message));
+			}
 		}
 
 		private void LoadDataStore()

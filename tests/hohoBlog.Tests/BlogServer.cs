@@ -15,12 +15,17 @@ namespace hohoBlog.Tests
 		private Process m_server;
 		public List<string> Output = new List<string>();
 
-		public BlogServer()
+		public BlogServer() : this("")
+		{
+		}
+
+		/// <summary>Passes the sessions' lifetime in seconds, if any, after the port.</summary>
+		protected BlogServer(string lifetime)
 		{
 			string folder = AppDomain.CurrentDomain.BaseDirectory;
 			while (!File.Exists(Path.Combine(folder, "stubs/blogserver.py")))
 				folder = Path.GetDirectoryName(folder.TrimEnd('/'));
-			ProcessStartInfo start = new ProcessStartInfo("python3", "-u stubs/blogserver.py 0");
+			ProcessStartInfo start = new ProcessStartInfo("python3", "-u stubs/blogserver.py 0 " + lifetime);
 			start.WorkingDirectory = folder;
 			start.UseShellExecute = false;
 			start.RedirectStandardOutput = true;
@@ -53,6 +58,14 @@ namespace hohoBlog.Tests
 		{
 			m_server.Kill();
 			m_server.WaitForExit();
+		}
+	}
+
+	/// <summary>A blog server whose sessions have expired by the time the program posts.</summary>
+	public class ExpiringBlogServer : BlogServer
+	{
+		public ExpiringBlogServer() : base("0")
+		{
 		}
 	}
 }

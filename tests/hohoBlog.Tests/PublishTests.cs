@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using onlyconnect;
@@ -19,7 +20,7 @@ namespace hohoBlog.Tests
 		}
 
 		/// <summary>Fills the service's account from stubs/accounts.json and ticks it; gives its blog URL.</summary>
-		private static string Account(Ui ui, string service, string password)
+		internal static string Account(Ui ui, string service, string password)
 		{
 			mainForm f = ui.Form;
 			ui.Get<CheckBox>("cb" + service).Checked = true;
@@ -54,7 +55,7 @@ namespace hohoBlog.Tests
 			}
 		}
 
-		private static string[] Publish(Ui ui, string subject, int answers)
+		internal static string[] Publish(Ui ui, string subject, int answers)
 		{
 			ui.Get<TextBox>("txtSubject").Text = subject;
 			ui.Get<HtmlEditor>("htmlMessage").Text = Message;
@@ -126,6 +127,57 @@ namespace hohoBlog.Tests
 				Ui.WaitFor(() => feedback.Text.StartsWith("Feedback sent.  Thank you!"));
 				lock (m_server.Output)
 					Assert.Contains("feedback: " + sent, m_server.Output);
+			}
+		}
+
+		[Fact]
+		public void FeedbackThatCannotBeSentIsReportedAndTheProgramGoesOn()
+		{
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+			try
+			{
+				using (Ui ui = new Ui())
+				{
+					ui.Click("butFeedback");
+					ListBox status = ui.Get<ListBox>("message");
+					Ui.WaitFor(() => status.Items.Count == 1);
+					Assert.StartsWith("Feedback: ", (string) status.Items[0]);
+					Assert.True(ui.Form.Visible);
+				}
+			}
+			finally
+			{
+				WebRequest.DefaultWebProxy = proxy;
+			}
+		}
+	}
+
+	public class RejectedPostTests : IClassFixture<ExpiringBlogServer>
+	{
+		private BlogServer m_server;
+
+		public RejectedPostTests(ExpiringBlogServer server)
+		{
+			m_server = server;
+		}
+
+		[Theory]
+		[InlineData("MindSay", "MindSay: Blog was not published")]
+		[InlineData("tBLOG", "tBLOG: Blog was not published")]
+		[InlineData("eBloggy", "eBloggy: Blog was not published")]
+		[InlineData("BlogCity", "Blog-City: Blog was not published")]
+		[InlineData("Bravenet", "Bravenet: Blog was not published")]
+		[InlineData("Tripod", "Tripod: The remote server returned an error: (403) Forbidden.")]
+		public void PostRefusedAfterLoginIsReportedAndTheProgramGoesOn(string service, string status)
+		{
+			using (Ui ui = new Ui())
+			{
+				string blog = PublishTests.Account(ui, service, null);
+				string subject = "Refused " + Guid.NewGuid();
+				Assert.Equal(status, PublishTests.Publish(ui, subject, 1)[1]);
+				Assert.DoesNotContain(subject, m_server.Page(blog));
+				Assert.True(ui.Form.Visible);
 			}
 		}
 	}

@@ -22,6 +22,7 @@ namespace hohoBlog.Tests
 			Folder = Path.Combine(Path.GetTempPath(), "ProgramTest" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Folder);
 			Environment.CurrentDirectory = Folder;
+			Control.CheckForIllegalCrossThreadCalls = true;
 			Form = Start();
 		}
 
