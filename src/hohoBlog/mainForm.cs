@@ -14,23 +14,23 @@ namespace hohoBlog
 	public class mainForm : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.MainMenu mainMenu1;
-		private System.Windows.Forms.MenuItem menuItem1;
-		private System.Windows.Forms.MenuItem menuItem2;
-		private System.Windows.Forms.MenuItem menuItem5;
+		private System.Windows.Forms.MenuItem menuFile;
+		private System.Windows.Forms.MenuItem menuExit;
+		private System.Windows.Forms.MenuItem menuHelp;
 		private System.Windows.Forms.GroupBox gbBlogMessage;
 		private System.Windows.Forms.GroupBox gbPublishBlogs;
 		private System.Windows.Forms.Label lblSubject;
 		private System.Windows.Forms.TextBox txtSubject;
 		private System.Windows.Forms.Label lblMessage;
-		private System.Windows.Forms.ListBox message;
+		private System.Windows.Forms.ListBox lstStatus;
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.CheckBox cbMindSay;
 		private System.Windows.Forms.CheckBox cbtBLOG;
 		private System.Windows.Forms.CheckBox cbeBloggy;
 		private System.Windows.Forms.CheckBox cbBlogCity;
-		private System.Windows.Forms.Button button1;
-		private System.Windows.Forms.MenuItem menuItem4;
-		private System.Windows.Forms.LinkLabel linkLabel1;
+		private System.Windows.Forms.Button butBlogAll;
+		private System.Windows.Forms.MenuItem menuAbout;
+		private System.Windows.Forms.LinkLabel lkHomepage;
 		private System.Windows.Forms.Button ViewMindSay;
 		private System.Windows.Forms.Button ViewtBlog;
 		private System.Windows.Forms.Button VieweBloggy;
@@ -83,7 +83,7 @@ namespace hohoBlog
 		private System.Windows.Forms.Label label24;
 		private System.Windows.Forms.Label label25;
 		private System.Windows.Forms.Label label26;
-		private System.Windows.Forms.LinkLabel linkLabel2;
+		private System.Windows.Forms.LinkLabel lkTripodBlogId;
 		private System.Windows.Forms.Label label27;
 		private System.Windows.Forms.Label label28;
 		private System.Windows.Forms.Label label29;
@@ -99,8 +99,8 @@ namespace hohoBlog
 		public System.Windows.Forms.TextBox txtTripodUrl;
 		public System.Windows.Forms.TextBox txtTripodPassword;
 		public System.Windows.Forms.TextBox txtTripodUsername;
-		private System.Windows.Forms.Button button2;
-		private System.Windows.Forms.MenuItem menuItem3;
+		private System.Windows.Forms.Button butUndo;
+		private System.Windows.Forms.MenuItem menuDownload;
 		private WRM.Windows.Forms.PropertyTree propertyTree1;
 		private WRM.Windows.Forms.PropertyPane ppPane6;
 		private WRM.Windows.Forms.PropertyPane Bravenet;
@@ -119,7 +119,7 @@ namespace hohoBlog
 		private System.Windows.Forms.Button butHeading;
 		private System.Windows.Forms.Button butTable;
 		private System.Windows.Forms.Panel panMessage;
-		private System.Windows.Forms.Button txtSwitchHtml;
+		private System.Windows.Forms.Button butSwitchHtml;
 		private System.Windows.Forms.TextBox txtMessage;
 		/// <summary>
 		/// Required designer variable.
@@ -160,11 +160,11 @@ namespace hohoBlog
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(mainForm));
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.menuFile = new System.Windows.Forms.MenuItem();
+			this.menuExit = new System.Windows.Forms.MenuItem();
+			this.menuDownload = new System.Windows.Forms.MenuItem();
+			this.menuHelp = new System.Windows.Forms.MenuItem();
+			this.menuAbout = new System.Windows.Forms.MenuItem();
 			this.gbBlogMessage = new System.Windows.Forms.GroupBox();
 			this.panEdit = new System.Windows.Forms.Panel();
 			this.butTable = new System.Windows.Forms.Button();
@@ -191,17 +191,17 @@ namespace hohoBlog
 			this.VieweBloggy = new System.Windows.Forms.Button();
 			this.ViewtBlog = new System.Windows.Forms.Button();
 			this.ViewMindSay = new System.Windows.Forms.Button();
-			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
-			this.button1 = new System.Windows.Forms.Button();
+			this.lkHomepage = new System.Windows.Forms.LinkLabel();
+			this.butBlogAll = new System.Windows.Forms.Button();
 			this.cbBlogCity = new System.Windows.Forms.CheckBox();
 			this.cbeBloggy = new System.Windows.Forms.CheckBox();
 			this.cbtBLOG = new System.Windows.Forms.CheckBox();
 			this.cbMindSay = new System.Windows.Forms.CheckBox();
-			this.message = new System.Windows.Forms.ListBox();
+			this.lstStatus = new System.Windows.Forms.ListBox();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.OptionPanel = new System.Windows.Forms.TabControl();
 			this.tabAccounts = new System.Windows.Forms.TabPage();
-			this.button2 = new System.Windows.Forms.Button();
+			this.butUndo = new System.Windows.Forms.Button();
 			this.propertyTree1 = new WRM.Windows.Forms.PropertyTree();
 			this.ppPane6 = new WRM.Windows.Forms.PropertyPane();
 			this.label23 = new System.Windows.Forms.Label();
@@ -243,7 +243,7 @@ namespace hohoBlog
 			this.txtTripodUsername = new System.Windows.Forms.TextBox();
 			this.label30 = new System.Windows.Forms.Label();
 			this.txtTripodBlogId = new System.Windows.Forms.TextBox();
-			this.linkLabel2 = new System.Windows.Forms.LinkLabel();
+			this.lkTripodBlogId = new System.Windows.Forms.LinkLabel();
 			this.label27 = new System.Windows.Forms.Label();
 			this.txtTripodUrl = new System.Windows.Forms.TextBox();
 			this.label28 = new System.Windows.Forms.Label();
@@ -264,7 +264,7 @@ namespace hohoBlog
 			this.label14 = new System.Windows.Forms.Label();
 			this.label18 = new System.Windows.Forms.Label();
 			this.label19 = new System.Windows.Forms.Label();
-			this.txtSwitchHtml = new System.Windows.Forms.Button();
+			this.butSwitchHtml = new System.Windows.Forms.Button();
 			this.txtMessage = new System.Windows.Forms.TextBox();
 			this.gbBlogMessage.SuspendLayout();
 			this.panEdit.SuspendLayout();
@@ -299,46 +299,46 @@ namespace hohoBlog
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem1,
-																					  this.menuItem3,
-																					  this.menuItem5});
+																					  this.menuFile,
+																					  this.menuDownload,
+																					  this.menuHelp});
 			// 
-			// menuItem1
+			// menuFile
 			// 
-			this.menuItem1.Index = 0;
-			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem2});
-			this.menuItem1.Text = "&File";
+			this.menuFile.Index = 0;
+			this.menuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.menuExit});
+			this.menuFile.Text = "&File";
 			// 
-			// menuItem2
+			// menuExit
 			// 
-			this.menuItem2.Index = 0;
-			this.menuItem2.Text = "Exit";
-			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+			this.menuExit.Index = 0;
+			this.menuExit.Text = "Exit";
+			this.menuExit.Click += new System.EventHandler(this.menuExit_Click);
 			// 
-			// menuItem3
+			// menuDownload
 			// 
-			this.menuItem3.Index = 1;
-			this.menuItem3.Text = "&Download Latest Version";
-			this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+			this.menuDownload.Index = 1;
+			this.menuDownload.Text = "&Download Latest Version";
+			this.menuDownload.Click += new System.EventHandler(this.menuDownload_Click);
 			// 
-			// menuItem5
+			// menuHelp
 			// 
-			this.menuItem5.Index = 2;
-			this.menuItem5.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem4});
-			this.menuItem5.Text = "&Help";
+			this.menuHelp.Index = 2;
+			this.menuHelp.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.menuAbout});
+			this.menuHelp.Text = "&Help";
 			// 
-			// menuItem4
+			// menuAbout
 			// 
-			this.menuItem4.Index = 0;
-			this.menuItem4.Text = "&About";
-			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
+			this.menuAbout.Index = 0;
+			this.menuAbout.Text = "&About";
+			this.menuAbout.Click += new System.EventHandler(this.menuAbout_Click);
 			// 
 			// gbBlogMessage
 			// 
 			this.gbBlogMessage.Controls.AddRange(new System.Windows.Forms.Control[] {
-																						this.txtSwitchHtml,
+																						this.butSwitchHtml,
 																						this.panEdit,
 																						this.panMessage,
 																						this.lblMessage,
@@ -461,7 +461,7 @@ namespace hohoBlog
 			this.panMessage.Name = "panMessage";
 			this.panMessage.Size = new System.Drawing.Size(456, 296);
 			this.panMessage.TabIndex = 4;
-			this.panMessage.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
+			this.panMessage.Paint += new System.Windows.Forms.PaintEventHandler(this.panMessage_Paint);
 			// 
 			// htmlMessage
 			// 
@@ -524,8 +524,8 @@ namespace hohoBlog
 																						 this.VieweBloggy,
 																						 this.ViewtBlog,
 																						 this.ViewMindSay,
-																						 this.linkLabel1,
-																						 this.button1,
+																						 this.lkHomepage,
+																						 this.butBlogAll,
 																						 this.cbBlogCity,
 																						 this.cbeBloggy,
 																						 this.cbtBLOG,
@@ -562,7 +562,7 @@ namespace hohoBlog
 			this.butFeedback.Size = new System.Drawing.Size(144, 23);
 			this.butFeedback.TabIndex = 20;
 			this.butFeedback.Text = "Submit Feedback to us";
-			this.butFeedback.Click += new System.EventHandler(this.button2_Click);
+			this.butFeedback.Click += new System.EventHandler(this.butFeedback_Click);
 			// 
 			// txtFeedback
 			// 
@@ -640,29 +640,29 @@ namespace hohoBlog
 			this.ViewMindSay.Text = "View";
 			this.ViewMindSay.Click += new System.EventHandler(this.ViewMindSay_Click);
 			// 
-			// linkLabel1
+			// lkHomepage
 			// 
-			this.linkLabel1.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.linkLabel1.Location = new System.Drawing.Point(3, 412);
-			this.linkLabel1.Name = "linkLabel1";
-			this.linkLabel1.Size = new System.Drawing.Size(194, 16);
-			this.linkLabel1.TabIndex = 11;
-			this.linkLabel1.TabStop = true;
-			this.linkLabel1.Text = "hohoBlog Homepage";
-			this.linkLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+			this.lkHomepage.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.lkHomepage.Location = new System.Drawing.Point(3, 412);
+			this.lkHomepage.Name = "lkHomepage";
+			this.lkHomepage.Size = new System.Drawing.Size(194, 16);
+			this.lkHomepage.TabIndex = 11;
+			this.lkHomepage.TabStop = true;
+			this.lkHomepage.Text = "hohoBlog Homepage";
+			this.lkHomepage.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lkHomepage.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lkHomepage_LinkClicked);
 			// 
-			// button1
+			// butBlogAll
 			// 
-			this.button1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
-			this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.button1.ForeColor = System.Drawing.Color.White;
-			this.button1.Location = new System.Drawing.Point(88, 184);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(104, 23);
-			this.button1.TabIndex = 9;
-			this.button1.Text = "Blog All These !";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.butBlogAll.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
+			this.butBlogAll.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.butBlogAll.ForeColor = System.Drawing.Color.White;
+			this.butBlogAll.Location = new System.Drawing.Point(88, 184);
+			this.butBlogAll.Name = "butBlogAll";
+			this.butBlogAll.Size = new System.Drawing.Size(104, 23);
+			this.butBlogAll.TabIndex = 9;
+			this.butBlogAll.Text = "Blog All These !";
+			this.butBlogAll.Click += new System.EventHandler(this.butBlogAll_Click);
 			// 
 			// cbBlogCity
 			// 
@@ -693,19 +693,19 @@ namespace hohoBlog
 			this.cbMindSay.TabIndex = 6;
 			this.cbMindSay.Text = "MindSay.com";
 			// 
-			// message
+			// lstStatus
 			// 
-			this.message.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.message.Location = new System.Drawing.Point(3, 16);
-			this.message.Name = "message";
-			this.message.ScrollAlwaysVisible = true;
-			this.message.Size = new System.Drawing.Size(658, 69);
-			this.message.TabIndex = 2;
+			this.lstStatus.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.lstStatus.Location = new System.Drawing.Point(3, 16);
+			this.lstStatus.Name = "lstStatus";
+			this.lstStatus.ScrollAlwaysVisible = true;
+			this.lstStatus.Size = new System.Drawing.Size(658, 69);
+			this.lstStatus.TabIndex = 2;
 			// 
 			// groupBox1
 			// 
 			this.groupBox1.Controls.AddRange(new System.Windows.Forms.Control[] {
-																					this.message});
+																					this.lstStatus});
 			this.groupBox1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.groupBox1.Location = new System.Drawing.Point(0, 457);
 			this.groupBox1.Name = "groupBox1";
@@ -729,7 +729,7 @@ namespace hohoBlog
 			// tabAccounts
 			// 
 			this.tabAccounts.Controls.AddRange(new System.Windows.Forms.Control[] {
-																					  this.button2,
+																					  this.butUndo,
 																					  this.propertyTree1});
 			this.tabAccounts.Location = new System.Drawing.Point(4, 22);
 			this.tabAccounts.Name = "tabAccounts";
@@ -738,15 +738,15 @@ namespace hohoBlog
 			this.tabAccounts.Text = "Accounts";
 			this.tabAccounts.Click += new System.EventHandler(this.tabAccounts_Click);
 			// 
-			// button2
+			// butUndo
 			// 
-			this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.button2.Location = new System.Drawing.Point(560, 400);
-			this.button2.Name = "button2";
-			this.button2.Size = new System.Drawing.Size(88, 23);
-			this.button2.TabIndex = 11;
-			this.button2.Text = "Undo changes";
-			this.button2.Click += new System.EventHandler(this.button2_Click_1);
+			this.butUndo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.butUndo.Location = new System.Drawing.Point(560, 400);
+			this.butUndo.Name = "butUndo";
+			this.butUndo.Size = new System.Drawing.Size(88, 23);
+			this.butUndo.TabIndex = 11;
+			this.butUndo.Text = "Undo changes";
+			this.butUndo.Click += new System.EventHandler(this.butUndo_Click);
 			// 
 			// propertyTree1
 			// 
@@ -1100,7 +1100,7 @@ namespace hohoBlog
 																				   this.txtTripodUsername,
 																				   this.label30,
 																				   this.txtTripodBlogId,
-																				   this.linkLabel2,
+																				   this.lkTripodBlogId,
 																				   this.label27,
 																				   this.txtTripodUrl,
 																				   this.label28,
@@ -1135,14 +1135,14 @@ namespace hohoBlog
 			this.txtTripodBlogId.TabIndex = 24;
 			this.txtTripodBlogId.Text = "";
 			// 
-			// linkLabel2
+			// lkTripodBlogId
 			// 
-			this.linkLabel2.Location = new System.Drawing.Point(64, 136);
-			this.linkLabel2.Name = "linkLabel2";
-			this.linkLabel2.TabIndex = 25;
-			this.linkLabel2.TabStop = true;
-			this.linkLabel2.Text = "How do I find this?";
-			this.linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+			this.lkTripodBlogId.Location = new System.Drawing.Point(64, 136);
+			this.lkTripodBlogId.Name = "lkTripodBlogId";
+			this.lkTripodBlogId.TabIndex = 25;
+			this.lkTripodBlogId.TabStop = true;
+			this.lkTripodBlogId.Text = "How do I find this?";
+			this.lkTripodBlogId.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lkTripodBlogId_LinkClicked);
 			// 
 			// label27
 			// 
@@ -1318,15 +1318,15 @@ namespace hohoBlog
 			this.label19.TabIndex = 17;
 			this.label19.Text = "Username:";
 			// 
-			// txtSwitchHtml
+			// butSwitchHtml
 			// 
-			this.txtSwitchHtml.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.txtSwitchHtml.Location = new System.Drawing.Point(3, 405);
-			this.txtSwitchHtml.Name = "txtSwitchHtml";
-			this.txtSwitchHtml.Size = new System.Drawing.Size(450, 23);
-			this.txtSwitchHtml.TabIndex = 6;
-			this.txtSwitchHtml.Text = "Switch to HTML editor";
-			this.txtSwitchHtml.Click += new System.EventHandler(this.txtSwitchHtml_Click);
+			this.butSwitchHtml.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.butSwitchHtml.Location = new System.Drawing.Point(3, 405);
+			this.butSwitchHtml.Name = "butSwitchHtml";
+			this.butSwitchHtml.Size = new System.Drawing.Size(450, 23);
+			this.butSwitchHtml.TabIndex = 6;
+			this.butSwitchHtml.Text = "Switch to HTML editor";
+			this.butSwitchHtml.Click += new System.EventHandler(this.butSwitchHtml_Click);
 			// 
 			// txtMessage
 			// 
@@ -1352,8 +1352,8 @@ namespace hohoBlog
 			this.Name = "mainForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "hohoBlog";
-			this.Load += new System.EventHandler(this.Form1_Load);
-			this.Closed += new System.EventHandler(this.Form1_Closed);
+			this.Load += new System.EventHandler(this.mainForm_Load);
+			this.Closed += new System.EventHandler(this.mainForm_Closed);
 			this.gbBlogMessage.ResumeLayout(false);
 			this.panEdit.ResumeLayout(false);
 			this.panMessage.ResumeLayout(false);
@@ -1396,18 +1396,18 @@ namespace hohoBlog
 			Application.Run(new mainForm());
 
 		}
-		private void menuItem2_Click(object sender, System.EventArgs e)
+		private void menuExit_Click(object sender, System.EventArgs e)
 		{
 			Close ();
 		}
 
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void mainForm_Load(object sender, System.EventArgs e)
 		{
 			htmlMessage.IsDesignMode = true;
 			LoadDataStore ();
 		}
 
-		private void Form1_Closed(object sender, System.EventArgs e)
+		private void mainForm_Closed(object sender, System.EventArgs e)
 		{
 			SaveDataStore();
 		}
@@ -1422,7 +1422,7 @@ namespace hohoBlog
 			if (InvokeRequired && IsHandleCreated)
 				Invoke (new StatusHandler (Status), new object[] { text });
 			else
-				message.Items.Add (text);
+				lstStatus.Items.Add (text);
 		}
 
 		private string TextOf (Control control)
@@ -1586,7 +1586,7 @@ namespace hohoBlog
 			}
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void butBlogAll_Click(object sender, System.EventArgs e)
 		{
 			// Makes a string of the html code inside the body tag
 			if (htmlMessage.Visible) 
@@ -1644,12 +1644,12 @@ namespace hohoBlog
 			}
 		}
 
-		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		private void lkHomepage_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			Process.Start ("http://homepage.example");
 		}
 
-		private void menuItem4_Click(object sender, System.EventArgs e)
+		private void menuAbout_Click(object sender, System.EventArgs e)
 		{
 			About abt = new About ();
 			abt.ShowDialog ();
@@ -1696,7 +1696,7 @@ namespace hohoBlog
 				txtFeedback.Text = "";
 		}
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void butFeedback_Click(object sender, System.EventArgs e)
 		{		
 			txtFeedback.Enabled = false;
 			butFeedback.Enabled = false;
@@ -1780,18 +1780,18 @@ namespace hohoBlog
 			serializer.Save (ds, "UserData.xml");
 		}
 
-		private void linkLabel2_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		private void lkTripodBlogId_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			Process.Start ("http://homepage.example/tripod.html");
 		}
 
-		private void button2_Click_1(object sender, System.EventArgs e)
+		private void butUndo_Click(object sender, System.EventArgs e)
 		{
 			if (DialogResult.OK == MessageBox.Show ("Do you want to undo changes?", "Warning!", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2))
 				LoadDataStore ();
 		}
 
-		private void menuItem3_Click(object sender, System.EventArgs e)
+		private void menuDownload_Click(object sender, System.EventArgs e)
 		{
 			Process.Start ("http://homepage.example/download.htm");
 		}
@@ -1813,7 +1813,7 @@ namespace hohoBlog
 			return body;
 		}
 
-		private void panel1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void panMessage_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 		
 		}
@@ -1927,7 +1927,7 @@ mshtml.IHTMLElement CurrentElement;
 		}
 		#endregion
 
-		private void txtSwitchHtml_Click(object sender, System.EventArgs e)
+		private void butSwitchHtml_Click(object sender, System.EventArgs e)
 		{
 			if (DialogResult.Yes == MessageBox.Show ("After you switch to HTML editor, you cannot switch back.  Are you sure you are smart enough to write perfect HTML code?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2))
 			{
@@ -1937,7 +1937,7 @@ mshtml.IHTMLElement CurrentElement;
 				htmlMessage.Visible = false;
 				
 				// Buttons need to be disabled because we cannot switch back and forth on fly.
-				txtSwitchHtml.Enabled = false;
+				butSwitchHtml.Enabled = false;
 				butCut.Enabled = false;
 				butCopy.Enabled = false;
 				butPaste.Enabled = false;

@@ -66,15 +66,15 @@ namespace hohoBlog.Tests
 			using (Ui ui = new Ui())
 			{
 				ui.Get<HtmlEditor>("htmlMessage").Text = "first & more\r\n<h1>second</h1>";
-				Ui.Confirm(() => ui.Click("txtSwitchHtml"), DialogResult.No);
+				Ui.Confirm(() => ui.Click("butSwitchHtml"), DialogResult.No);
 				Assert.True(ui.Get<Button>("butBold").Enabled);
-				Ui.Confirm(() => ui.Click("txtSwitchHtml"), DialogResult.Yes);
+				Ui.Confirm(() => ui.Click("butSwitchHtml"), DialogResult.Yes);
 				TextBox raw = ui.Get<TextBox>("txtMessage");
 				Assert.Equal("<P>first & more</P><h1>second</h1>", raw.Text);
 				Assert.True(raw.Visible);
 				Assert.False(ui.Get<HtmlEditor>("htmlMessage").Visible);
 				Assert.False(ui.Get<Button>("butBold").Enabled);
-				Assert.False(ui.Get<Button>("txtSwitchHtml").Enabled);
+				Assert.False(ui.Get<Button>("butSwitchHtml").Enabled);
 			}
 		}
 	}

@@ -54,14 +54,14 @@ namespace hohoBlog.Tests
 				ui.Form = Ui.Start();
 				Assert.Equal("me@example.org", ui.Form.txtBlogCityusername.Text);
 				ui.Form.txtTripodBlogId.Text = "42";
-				ui.Get<MenuItem>("menuItem2").PerformClick();
+				ui.Get<MenuItem>("menuExit").PerformClick();
 				Assert.Contains("<TripodBlogId>42</TripodBlogId>", File.ReadAllText("UserData.xml"));
 
 				ui.Form = Ui.Start();
 				ui.Form.txtTripodBlogId.Text = "43";
-				Ui.Confirm(() => ui.Click("button2"), DialogResult.Cancel);
+				Ui.Confirm(() => ui.Click("butUndo"), DialogResult.Cancel);
 				Assert.Equal("43", ui.Form.txtTripodBlogId.Text);
-				Ui.Confirm(() => ui.Click("button2"), DialogResult.OK);
+				Ui.Confirm(() => ui.Click("butUndo"), DialogResult.OK);
 				Assert.Equal("42", ui.Form.txtTripodBlogId.Text);
 			}
 		}
@@ -83,7 +83,7 @@ namespace hohoBlog.Tests
 			{
 				Form shown = null;
 				System.Drawing.Image picture = null;
-				Ui.Answer(() => ui.Get<MenuItem>("menuItem4").PerformClick(), delegate(Form about)
+				Ui.Answer(() => ui.Get<MenuItem>("menuAbout").PerformClick(), delegate(Form about)
 				{
 					shown = about;
 					picture = Ui.Get<PictureBox>(about, "pictureBox1").Image;

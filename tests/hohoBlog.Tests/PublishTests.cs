@@ -59,8 +59,8 @@ namespace hohoBlog.Tests
 		{
 			ui.Get<TextBox>("txtSubject").Text = subject;
 			ui.Get<HtmlEditor>("htmlMessage").Text = Message;
-			ui.Click("button1");
-			ListBox status = ui.Get<ListBox>("message");
+			ui.Click("butBlogAll");
+			ListBox status = ui.Get<ListBox>("lstStatus");
 			Ui.WaitFor(() => status.Items.Count == 2 * answers);
 			return status.Items.Cast<string>().ToArray();
 		}
@@ -140,7 +140,7 @@ namespace hohoBlog.Tests
 				using (Ui ui = new Ui())
 				{
 					ui.Click("butFeedback");
-					ListBox status = ui.Get<ListBox>("message");
+					ListBox status = ui.Get<ListBox>("lstStatus");
 					Ui.WaitFor(() => status.Items.Count == 1);
 					Assert.StartsWith("Feedback: ", (string) status.Items[0]);
 					Assert.True(ui.Form.Visible);
