@@ -17,8 +17,7 @@ namespace Eltalin.XML
 
 		public virtual object Load (object ObjectToLoad, string XMLFilePathName) 
 		{
-			ObjectToLoad = LoadFromDocumentFormat(ObjectToLoad, XMLFilePathName, null);
-			return ObjectToLoad;
+			return LoadFromDocumentFormat(ObjectToLoad, XMLFilePathName, null);
 		}
 
 		public virtual object Load (object ObjectToLoad, string XMLFilePathName, Eltalin.XML.SerializedFormatType SerializedFormat) 
@@ -54,8 +53,7 @@ namespace Eltalin.XML
 
 		public virtual object Load (object ObjectToLoad, string XMLFilePathName, IsolatedStorageFile isolatedStorageFolder) 
 		{
-			ObjectToLoad = LoadFromDocumentFormat(ObjectToLoad, XMLFilePathName, isolatedStorageFolder);
-			return ObjectToLoad;
+			return LoadFromDocumentFormat(ObjectToLoad, XMLFilePathName, isolatedStorageFolder);
 		}
 
 		private object LoadFromBinaryFormat (object ObjectToLoad, string XMLFilePathName, 
@@ -68,11 +66,11 @@ namespace Eltalin.XML
 				binaryFormatter = new BinaryFormatter();
 				if (isolatedStorageFolder == null)
 				{
-					stream = (Stream) new FileStream(XMLFilePathName, FileMode.Open);
+					stream = new FileStream(XMLFilePathName, FileMode.Open);
 				}
 				else
 				{
-					stream = (Stream) new IsolatedStorageFileStream(XMLFilePathName, FileMode.Open, isolatedStorageFolder);
+					stream = new IsolatedStorageFileStream(XMLFilePathName, FileMode.Open, isolatedStorageFolder);
 				}
 				return binaryFormatter.Deserialize(stream);
 			}
@@ -117,9 +115,7 @@ namespace Eltalin.XML
 
 		public virtual bool Save (object ObjectToSave, string XMLFilePathName) 
 		{
-			bool Result = false;
-			Result = SaveToDocumentFormat(ObjectToSave, XMLFilePathName, null);
-			return Result;
+			return SaveToDocumentFormat(ObjectToSave, XMLFilePathName, null);
 		}
 
 		public virtual bool Save (object ObjectToSave, string XMLFilePathName, Eltalin.XML.SerializedFormatType SerializedFormat) 
@@ -157,9 +153,7 @@ namespace Eltalin.XML
 
 		public virtual bool Save (object ObjectToSave, string XMLFilePathName, IsolatedStorageFile isolatedStorageFolder) 
 		{
-			bool Result = false;
-			Result = SaveToDocumentFormat(ObjectToSave, XMLFilePathName, isolatedStorageFolder);
-			return Result;
+			return SaveToDocumentFormat(ObjectToSave, XMLFilePathName, isolatedStorageFolder);
 		}
 
 		private bool SaveToDocumentFormat (object ObjectToSave, string XMLFilePathName, 
@@ -202,11 +196,11 @@ namespace Eltalin.XML
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
 				if (isolatedStorageFolder == null)
 				{
-					stream = (Stream) new FileStream(XMLFilePathName, FileMode.Create);
+					stream = new FileStream(XMLFilePathName, FileMode.Create);
 				}
 				else
 				{
-					stream = (Stream) new IsolatedStorageFileStream(XMLFilePathName, FileMode.Create, isolatedStorageFolder);
+					stream = new IsolatedStorageFileStream(XMLFilePathName, FileMode.Create, isolatedStorageFolder);
 				}
 				binaryFormatter.Serialize(stream, ObjectToSave);
 				Result = true;
