@@ -1687,7 +1687,7 @@ namespace hohoBlog
 
 		private void txtFeedback_TextChanged(object sender, System.EventArgs e)
 		{
-			lblFeedback.Text = String.Format ("Feedback: ({0} characters left)", 250 - txtFeedback.Text.Length);
+			lblFeedback.Text = String.Format ("Feedback: ({0} characters left)", txtFeedback.MaxLength - txtFeedback.Text.Length);
 		}
 
 		private void txtFeedback_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -1726,7 +1726,7 @@ namespace hohoBlog
 			{
 				Eltalin.XML.ObjectXMLSerializer serializer = new Eltalin.XML.ObjectXMLSerializer ();
 				DataStore ds = new DataStore ();
-				ds = (DataStore) serializer.Load(ds, "UserData.xml");
+				ds = (DataStore) serializer.Load(ds, FILENAME);
 				txtMindSayUsername.Text = ds.MindSayUsername;
 				txtMindSayPassword.Text = ds.MindSayPassword;
 				txtMindSayUrl.Text = ds.MindSayUrl;
@@ -1872,7 +1872,7 @@ mshtml.IHTMLElement CurrentElement;
 							for (int RowCount = 0; RowCount <= 4; RowCount++) 
 							{
 								mshtml.IHTMLTableRow row = (mshtml.IHTMLTableRow) NewTable.insertRow (-1);
-								for (int CellCount = 0; CellCount < 3; CellCount++) 
+								for (int CellCount = 0; CellCount < NewTable.cols; CellCount++) 
 								{
 									mshtml.IHTMLElement Cell = (mshtml.IHTMLElement) row.insertCell (-1);
 									Cell.innerHTML = CellCount.ToString ();
